@@ -83,25 +83,24 @@ public partial class QuickMulchMaker : Building
             return;
         base.Tick();
         ++CompostCount;
-        int num1;
         // At one per tick, mulch is produced once every 750 ticks.
         if (CompostCount < 750)
             return;
-        int num2 = 1;
-        num1 = 0;
-        Thing CompThing = SawDustInHopper;
+        int wanted = 1;
+        int taken = 0;
+        Thing log = SawDustInHopper;
         // Takes one log in total, re-querying the hopper if a stack runs out before that amount is
         // reached; the loop ends early when no hopper log remains.
         do
         {
-            int num3 = Mathf.Min(CompThing.stackCount, num2);
-            num1 += num3;
-            CompThing.SplitOff(num3);
-            if (num1 >= num2)
+            int count = Mathf.Min(log.stackCount, wanted);
+            taken += count;
+            log.SplitOff(count);
+            if (taken >= wanted)
                 break;
-            CompThing = SawDustInHopper;
+            log = SawDustInHopper;
         }
-        while (CompThing != null);
+        while (log != null);
         ThingMaker.MakeThing(ThingDef.Named("WoodMulch"));
         // Output lands two cells ahead in the facing direction as one stack of 3.
         GenSpawn.Spawn(ThingDef.Named("WoodMulch"), MulchOutPut).stackCount = 3;
